@@ -124,6 +124,18 @@ namespace Ixvotix.AudioLab
 				[Description( "Type of thread buffer synchronization." )]
 				public Ixvotix.SignalLab.SynchronizeType SynchronizeType
 				{
+					get
+					{
+						if( __VCL_TMP_Storage__ != null )
+						{
+							return __VCL_TMP_Storage__.SynchronizeType.Get();
+						}
+						if( Get_Own_Handle() != 0 )
+						{
+							return (Ixvotix.SignalLab.SynchronizeType)Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "SynchronizeType" );
+						}
+						return SynchronizeType.Buffered;
+					}
 					set
 					{
 						// Same routing as the other stored properties. The enum is written as an

@@ -9,10 +9,7 @@ using System.Windows.Forms;
 using System.Windows.Forms.Design;
 using System.Design;
 using Vcl;
-using Vcl.Design;
 using Vcl.Native;
-using Vcl.Toolkit;
-using Ixvotix.PlatformIndependent.WindowsCommon;
 using Ixvotix.AudioLab.Native;
 using Ixvotix.Design.AudioLabBasic;
 
@@ -28,7 +25,7 @@ namespace Ixvotix.AudioLab
 public class ASFPublishingPoint : VclCollectionItem
 {
 	WMFStatusEvent __m_VCL_OnStatus;
-	MLWMFBaseComponent._WMFStatusEvent_ __m_VCL_OnStatusDispatch;
+	Native.MLWMFBaseComponent._WMFStatusEvent_ __m_VCL_OnStatusDispatch;
 
 	public override void VCLUpdate()
 	{
@@ -37,7 +34,7 @@ public class ASFPublishingPoint : VclCollectionItem
 		// The dispatcher and the credentials child are rebuilt whenever the item is refreshed. The
 		// old credentials child is detached first so that the parent never holds two children
 		// registered under the same name.
-		__m_VCL_OnStatusDispatch = new MLWMFBaseComponent._WMFStatusEvent_( this );
+		__m_VCL_OnStatusDispatch = new Native.MLWMFBaseComponent._WMFStatusEvent_( this );
 
 		Remove_VCL_Child( __m_VCL_Credentials );
 		__m_VCL_Credentials = new ASFCredentials( this, "Credentials" );
@@ -205,7 +202,7 @@ public class ASFPublishingPoint : VclCollectionItem
 		bool _created_normally_ = false;
 		try
 		{
-		__m_VCL_OnStatusDispatch = new MLWMFBaseComponent._WMFStatusEvent_( this );
+		__m_VCL_OnStatusDispatch = new Native.MLWMFBaseComponent._WMFStatusEvent_( this );
 
 		__m_VCL_Credentials = new ASFCredentials( this, "Credentials" );
 		_created_normally_ = true;
@@ -230,7 +227,7 @@ public class ASFPublishingPoint : VclCollectionItem
 		if( container.Get_Has_Storage() )
 			__VCL_TMP_Storage__ = new __T_VCL_TMP_STORAGE__();
 
-		__m_VCL_OnStatusDispatch = new MLWMFBaseComponent._WMFStatusEvent_( this );
+		__m_VCL_OnStatusDispatch = new Native.MLWMFBaseComponent._WMFStatusEvent_( this );
 
 		// When other is null, the constructor returns before any credentials object is created, so
 		// Credentials stays null in this case.
@@ -292,7 +289,7 @@ public class ASFPublishingPoint : VclCollectionItem
 		if( container.Get_Has_Storage() )
 			__VCL_TMP_Storage__ = new __T_VCL_TMP_STORAGE__();
 
-		__m_VCL_OnStatusDispatch = new MLWMFBaseComponent._WMFStatusEvent_( this );
+		__m_VCL_OnStatusDispatch = new Native.MLWMFBaseComponent._WMFStatusEvent_( this );
 
 		__m_VCL_Credentials = new ASFCredentials( this, "Credentials" );
 		_created_normally_ = true;
@@ -312,7 +309,7 @@ public class ASFPublishingPoint : VclCollectionItem
 		if( container.Get_Has_Storage() )
 			__VCL_TMP_Storage__ = new __T_VCL_TMP_STORAGE__();
 
-		__m_VCL_OnStatusDispatch = new MLWMFBaseComponent._WMFStatusEvent_( this );
+		__m_VCL_OnStatusDispatch = new Native.MLWMFBaseComponent._WMFStatusEvent_( this );
 
 		if( other == null )
 		{
@@ -370,7 +367,7 @@ public class ASFPublishingPoint : VclCollectionItem
 		if( container.Get_Has_Storage() )
 			__VCL_TMP_Storage__ = new __T_VCL_TMP_STORAGE__();
 
-		__m_VCL_OnStatusDispatch = new MLWMFBaseComponent._WMFStatusEvent_( this );
+		__m_VCL_OnStatusDispatch = new Native.MLWMFBaseComponent._WMFStatusEvent_( this );
 
 		__m_VCL_Credentials = new ASFCredentials( this, "Credentials" );
 		_created_normally_ = true;
@@ -390,7 +387,7 @@ public class ASFPublishingPoint : VclCollectionItem
 		if( container.Get_Has_Storage() )
 			__VCL_TMP_Storage__ = new __T_VCL_TMP_STORAGE__();
 
-		__m_VCL_OnStatusDispatch = new MLWMFBaseComponent._WMFStatusEvent_( this );
+		__m_VCL_OnStatusDispatch = new Native.MLWMFBaseComponent._WMFStatusEvent_( this );
 
 		__m_VCL_Credentials = new ASFCredentials( this, "Credentials" );
 		_created_normally_ = true;
@@ -411,7 +408,7 @@ public class ASFPublishingPoint : VclCollectionItem
 		// object yet.
 		__VCL_TMP_Storage__ = new __T_VCL_TMP_STORAGE__();
 
-		__m_VCL_OnStatusDispatch = new MLWMFBaseComponent._WMFStatusEvent_( this );
+		__m_VCL_OnStatusDispatch = new Native.MLWMFBaseComponent._WMFStatusEvent_( this );
 
 		__m_VCL_Credentials = new ASFCredentials( this, "Credentials" );
 		_created_normally_ = true;

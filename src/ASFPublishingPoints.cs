@@ -8,10 +8,7 @@ using System.Windows.Forms;
 using System.Windows.Forms.Design;
 using System.Design;
 using Vcl;
-using Vcl.Design;
 using Vcl.Native;
-using Vcl.Toolkit;
-using Ixvotix.PlatformIndependent.WindowsCommon;
 using Ixvotix.AudioLab.Native;
 using Ixvotix.Design.AudioLabBasic;
 

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel.Design;
 using System.Windows.Forms.Design;
 using Vcl;
-using Ixvotix.Types;
 
 using System.Windows.Forms;
 

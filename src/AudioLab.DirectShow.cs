@@ -19,7 +19,7 @@ namespace Ixvotix.AudioLab
 public class ASFBasicPlayer : WMFBaseComponent
 {
 	private WMFStatusEvent __m_VCL_OnPlayerStatus;
-	private MLASFPlayer._WMFStatusEvent_ __m_VCL_OnPlayerStatusDispatch;
+	private Native.MLASFPlayer._WMFStatusEvent_ __m_VCL_OnPlayerStatusDispatch;
 
 	public override bool Get_Has_Storage()
 	{
@@ -377,7 +377,7 @@ public class ASFBasicPlayer : WMFBaseComponent
 
     protected void _VCL_InitializeDefaults( bool FormInitSection, bool Opened )
 	{
-		__m_VCL_OnPlayerStatusDispatch = new MLASFPlayer._WMFStatusEvent_( this );
+		__m_VCL_OnPlayerStatusDispatch = new Native.MLASFPlayer._WMFStatusEvent_( this );
 
         Remove_VCL_Child( __m_VCL_Credentials );
     	__m_VCL_Credentials = new ASFCredentials( this, "Credentials" );

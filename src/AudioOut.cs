@@ -293,8 +293,8 @@ public class AudioOut : BasicAudioOut
             // update.
             base.OpenVcl("TALAudioOut", FormInitSection, !((!m_FromDesignMode) && (m_InUpdate != 0)));
         }
-        __m_VCL_OnErrorDispatch = new ALAudioOut._ErrorEvent_(this);
-        __m_VCL_OnWarningDispatch = new ALAudioOut._WarningEvent_(this);
+        __m_VCL_OnErrorDispatch = new Native.ALAudioOut._ErrorEvent_(this);
+        __m_VCL_OnWarningDispatch = new Native.ALAudioOut._WarningEvent_(this);
         // Re-initialization drops any previous Device child before a fresh one is created, so
         // repeated calls do not stack children.
         Remove_VCL_Child( this.__m_VCL_Device );

@@ -225,6 +225,17 @@ namespace Ixvotix.AudioLab
         [System.ComponentModel.DefaultValue( Ixvotix.SignalLab.ClockSource.InternalClock )]
         public Ixvotix.SignalLab.ClockSource ClockSource
         {
+            // Falls back to InternalClock when there is neither storage nor a handle, matching
+            // the DefaultValue.
+            get
+            {
+                if( __VCL_TMP_Storage__ != null )
+                    return __VCL_TMP_Storage__.ClockSource.Get();
+                if( Get_Own_Handle() != 0 )
+                    return (Ixvotix.SignalLab.ClockSource)Vcl.Native.Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "ClockSource" );
+                return Ixvotix.SignalLab.ClockSource.InternalClock;
+            }
+            
             set
             {
                 // Stored as the enum while managed. On the native side it is sent as its integer

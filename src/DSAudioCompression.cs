@@ -586,6 +586,8 @@ public class _ASFProfileLoadEvent_ : _ASFProfileLoadEventBase_
 	{
 		if( aDelegate == null )
 			base.ClearReff( aHandle, aEventName );
+		else
+			AddReff( aHandle, aEventName, aDelegate );
 	}
 
 	/// <summary>
@@ -1004,6 +1006,8 @@ public class _ErrorEvent_ : _ErrorEventBase_
 	{
 		if( aDelegate == null )
 			base.ClearReff( aHandle, aEventName );
+		else
+			AddReff( aHandle, aEventName, aDelegate );
 	}
 
 	public void CheckReff( int aHandle, string aEventName, Ixvotix.SignalLab.ErrorEvent aDelegate )
@@ -1045,6 +1049,8 @@ public class _WarningEvent_ : _WarningEventBase_
 	{
 		if( aDelegate == null )
 			base.ClearReff( aHandle, aEventName );
+		else
+			AddReff( aHandle, aEventName, aDelegate );
 	}
 
 	public void CheckReff( int aHandle, string aEventName, Ixvotix.SignalLab.WarningEvent aDelegate )
@@ -1093,6 +1099,8 @@ public class _WMFStatusEvent_ : _WMFStatusEventBase_
 	{
 		if( aDelegate == null )
 			base.ClearReff( aHandle, aEventName );
+		else
+			AddReff( aHandle, aEventName, aDelegate );
 	}
 
 	public void CheckReff( int aHandle, string aEventName, Ixvotix.AudioLab.WMFStatusEvent aDelegate )

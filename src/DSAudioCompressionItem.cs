@@ -6,6 +6,7 @@ using System.Drawing.Design;
 using Ixvotix.Design;
 using Vcl;
 using Vcl.Native;
+using Vcl.Sound;
 using System.Runtime.InteropServices;
 
 namespace Ixvotix.AudioLab

@@ -30,7 +30,7 @@ namespace Ixvotix.AudioLab
 			{
 				var Storage = new __T_VCL_TMP_STORAGE__();
 
-				if( this.Get_Own_Handle() != System.IntPtr.Zero )
+				if( this.Get_Own_Handle() != 0 )
 				{
 					Storage.Enabled.Set( Enabled );
 				}
@@ -44,7 +44,7 @@ namespace Ixvotix.AudioLab
 
 		public override void VCL_PopulateFromStorage()
 		{
-			if( this.Get_Own_Handle() != System.IntPtr.Zero && __VCL_TMP_Storage__ != null )
+			if( this.Get_Own_Handle() != 0 && __VCL_TMP_Storage__ != null )
 			{
 				var Storage = __VCL_TMP_Storage__;
 
@@ -84,7 +84,7 @@ namespace Ixvotix.AudioLab
 		{
 			set
 			{
-				if( ( Get_Own_Handle() == System.IntPtr.Zero ) && ( __VCL_TMP_Storage__ == null ) )
+				if( ( Get_Own_Handle() == 0 ) && ( __VCL_TMP_Storage__ == null ) )
 				{
 					__VCL_TMP_Storage__ = new __T_VCL_TMP_STORAGE__();
 				}
@@ -105,7 +105,7 @@ namespace Ixvotix.AudioLab
 					return __VCL_TMP_Storage__.Enabled.Get();
 				}
 
-				if( Get_Own_Handle() != System.IntPtr.Zero )
+				if( Get_Own_Handle() != 0 )
 				{
 					return Native.TVLDSCaptureSource.GetEnabledProp( Get_Own_Handle() );
 				}
@@ -163,7 +163,7 @@ namespace Ixvotix.AudioLab
 				// Both checks must hold to skip the copy. If other reports storage or owns a
 				// handle, its live value is read.
 				if( !other.Get_Has_Storage() )
-					if( other.Get_Own_Handle() == System.IntPtr.Zero )
+					if( other.Get_Own_Handle() == 0 )
 					{
 						Initialized = true;
 						return;
@@ -224,7 +224,7 @@ namespace Ixvotix.AudioLab
 				}
 
 				if( !other.Get_Has_Storage() )
-					if( other.Get_Own_Handle() == System.IntPtr.Zero )
+					if( other.Get_Own_Handle() == 0 )
 					{
 						Initialized = true;
 						return;

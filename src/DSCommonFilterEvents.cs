@@ -8,7 +8,8 @@ namespace Ixvotix.AudioLab
 	/// </summary>
 	public delegate void ASFProfileLoadEvent(object Sender, ASFProfileLoadEventArgs Args);
 	public delegate void DSConnectEvent(object Sender, EventArgs Args);
-	public delegate void ProcessAudioNotify(object Sender, ProcessAudioNotifyArgs Args);
+	public delegate void AudioProcessDataEvent(object Sender, ProcessAudioNotifyArgs Args);
+	public delegate void AudioGenerateEvent(object Sender, AudioBuffer Buffer);
 	public delegate void DSGraphNotifyEvent(object Sender, DSGraphNotifyEventArgs Args);
 	public delegate void WMFStatusEvent(object Sender, WMFStatusEventArgs Args);
 }

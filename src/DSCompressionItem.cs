@@ -4,7 +4,6 @@ using System.Runtime.InteropServices;
 using Vcl.Native;
 using Ixvotix.Design.AudioLabBasic;
 using Vcl;
-using SignalLab;
 
 namespace Ixvotix.AudioLab
 {

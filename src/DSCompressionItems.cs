@@ -2,7 +2,6 @@ using System.Reflection;
 using Vcl.Native;
 using Ixvotix.Design.AudioLabBasic;
 using Vcl;
-using SignalLab;
 using System.Runtime.InteropServices;
 
 namespace Ixvotix.AudioLab

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Drawing.Design;
 using Ixvotix.SignalLab;
 using OpenWire.Proxy;
-using Ixvotix.Types;
 using System.Runtime.InteropServices;
 using System.ComponentModel.Design.Serialization;
 

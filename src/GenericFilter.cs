@@ -38,7 +38,7 @@ namespace Ixvotix.AudioLab
 			_VCL_InitializeDefaults( FormInitSection, true );
 			
 			// The ProcessData dispatcher is created last, after the base dispatchers.
-			__m_VCL_ProcessDataDispatch = new Ixvotix.AudioLab.Native.SLGenericFilter._ProcessDataEvent_();
+			__m_VCL_ProcessDataDispatch = new Ixvotix.AudioLab.Native.SLGenericFilter._ProcessDataEvent_( this );
 		}
 
 		public override void VCL_PopulateFromStorage()

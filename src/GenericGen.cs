@@ -28,7 +28,7 @@ namespace Ixvotix.AudioLab
             // container constructor does.
             OpenVcl( "TALGenericVCGen", FormInitSection, m_InUpdate == 0 );
             _VCL_InitializeDefaults( FormInitSection, true );
-            __m_VCL_GenerateDispatch = new Ixvotix.AudioLab.Native.ALGenericGen._GenerateEvent_();
+            __m_VCL_GenerateDispatch = new Ixvotix.AudioLab.Native.ALGenericGen._GenerateEvent_( this );
         }
         
         public GenericGen( bool FormInitSection ) : 

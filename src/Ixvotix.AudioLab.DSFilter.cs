@@ -124,27 +124,27 @@ public class DSFilter : Vcl.VclProperty
 	{
 	}
 
-	public DSFilter( AudioLab.Vcl.IVclContainer container, int handle, DSFilter other ):		
+	public DSFilter( Vcl.IVclContainer container, int handle, DSFilter other ):		
 		base( container, handle, other )
 	{
 	}
 			
-	public DSFilter( AudioLab.Vcl.IVclContainer container, int handle ):		
+	public DSFilter( Vcl.IVclContainer container, int handle ):		
 		base( container, handle )
 	{
 	}
 	
-	public DSFilter( AudioLab.Vcl.IVclContainer container, string property_name, DSFilter other ):		
+	public DSFilter( Vcl.IVclContainer container, string property_name, DSFilter other ):		
 		base( container, property_name, other )
 	{
 	}
 	
-	public DSFilter( AudioLab.Vcl.IVclContainer container, string property_name ):		
+	public DSFilter( Vcl.IVclContainer container, string property_name ):		
 		base( container, property_name )
 	{
 	}
 
-	public DSFilter( AudioLab.Vcl.IVclContainer container ):		
+	public DSFilter( Vcl.IVclContainer container ):		
 		base( container )
 	{
 	}

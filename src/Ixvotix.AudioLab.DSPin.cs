@@ -94,27 +94,27 @@ public class DSPin : Vcl.VclProperty
 	{
 	}
 
-	public DSPin( AudioLab.Vcl.IVclContainer container, int handle, DSPin other ):		
+	public DSPin( Vcl.IVclContainer container, int handle, DSPin other ):		
 		base( container, handle, other )
 	{
 	}
 			
-	public DSPin( AudioLab.Vcl.IVclContainer container, int handle ):		
+	public DSPin( Vcl.IVclContainer container, int handle ):		
 		base( container, handle )
 	{
 	}
 	
-	public DSPin( AudioLab.Vcl.IVclContainer container, string property_name, DSPin other ):		
+	public DSPin( Vcl.IVclContainer container, string property_name, DSPin other ):		
 		base( container, property_name, other )
 	{
 	}
 	
-	public DSPin( AudioLab.Vcl.IVclContainer container, string property_name ):		
+	public DSPin( Vcl.IVclContainer container, string property_name ):		
 		base( container, property_name )
 	{
 	}
 
-	public DSPin( AudioLab.Vcl.IVclContainer container ):		
+	public DSPin( Vcl.IVclContainer container ):		
 		base( container )
 	{
 	}

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Vcl;
 using Ixvotix.AudioLab.Native;
-using Ixvotix.AudioLab.VCL;
 using Ixvotix.SignalLab;
 
 namespace Ixvotix.AudioLab

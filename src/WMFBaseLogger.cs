@@ -3,7 +3,6 @@ using System.ComponentModel;
 using Vcl;
 using System.Drawing.Design;
 using System.Windows.Forms;
-using Ixvotix.Types;
 
 namespace Ixvotix.AudioLab
 {

@@ -6,7 +6,6 @@ using Vcl;
 using Vcl.Native;
 using OpenWire;
 using OpenWire.Proxy;
-using SignalLab;
 using Ixvotix.SignalLab;
 using Ixvotix.AudioLab.Native;
 namespace Ixvotix.AudioLab

@@ -36,7 +36,7 @@ namespace Ixvotix.AudioLab
 				// A snapshot is taken only when a native object exists. With no handle the buffer
 				// starts empty, so nothing is replayed later that was never set. A buffer that
 				// already exists is kept unchanged.
-				if( this.Get_Own_Handle() != System.IntPtr.Zero )
+				if( this.Get_Own_Handle() != 0 )
 				{
 					Storage.CountChannels.Set( CountChannels );
 				}
@@ -50,7 +50,7 @@ namespace Ixvotix.AudioLab
 
 		public override void VCL_PopulateFromStorage()
 		{
-			if( this.Get_Own_Handle() != System.IntPtr.Zero && __VCL_TMP_Storage__ != null )
+			if( this.Get_Own_Handle() != 0 && __VCL_TMP_Storage__ != null )
 			{
 				var Storage = __VCL_TMP_Storage__;
 
@@ -116,7 +116,7 @@ namespace Ixvotix.AudioLab
 		{
 			set
 			{
-				if( ( Get_Own_Handle() == System.IntPtr.Zero ) && ( __VCL_TMP_Storage__ == null ) )
+				if( ( Get_Own_Handle() == 0 ) && ( __VCL_TMP_Storage__ == null ) )
 				{
 					__VCL_TMP_Storage__ = new __T_VCL_TMP_STORAGE__();
 				}
@@ -139,7 +139,7 @@ namespace Ixvotix.AudioLab
 					return __VCL_TMP_Storage__.CountChannels.Get();
 				}
 
-				if( Get_Own_Handle() != System.IntPtr.Zero )
+				if( Get_Own_Handle() != 0 )
 				{
 					return Native.TALCommonSplitter.GetCountChannels( Get_Own_Handle() );
 				}
@@ -405,7 +405,7 @@ namespace Ixvotix.AudioLab
 			{
 				var Storage = new __T_VCL_TMP_STORAGE__();
 
-				if( this.Get_Own_Handle() != System.IntPtr.Zero )
+				if( this.Get_Own_Handle() != 0 )
 				{
 					Storage.Normalize.Set( Normalize );
 				}
@@ -419,7 +419,7 @@ namespace Ixvotix.AudioLab
 
 		public override void VCL_PopulateFromStorage()
 		{
-			if( this.Get_Own_Handle() != System.IntPtr.Zero && __VCL_TMP_Storage__ != null )
+			if( this.Get_Own_Handle() != 0 && __VCL_TMP_Storage__ != null )
 			{
 				var Storage = __VCL_TMP_Storage__;
 
@@ -445,7 +445,7 @@ namespace Ixvotix.AudioLab
 		{
 			set
 			{
-				if( ( Get_Own_Handle() == System.IntPtr.Zero ) && ( __VCL_TMP_Storage__ == null ) )
+				if( ( Get_Own_Handle() == 0 ) && ( __VCL_TMP_Storage__ == null ) )
 				{
 					__VCL_TMP_Storage__ = new __T_VCL_TMP_STORAGE__();
 				}
@@ -470,7 +470,7 @@ namespace Ixvotix.AudioLab
 					return __VCL_TMP_Storage__.Normalize.Get();
 				}
 
-				if( Get_Own_Handle() != System.IntPtr.Zero )
+				if( Get_Own_Handle() != 0 )
 				{
 					int AWinControlValue =  Vcl.Native.Access.VCL_GetIntegerProperty( Get_VCL_Handle(), "Normalize" );
 					// Any non-zero native value reads as true, for example 1 or -1.

@@ -35,6 +35,8 @@ namespace Ixvotix.AudioLab.Native.ALAudioOut
 		{
 			if(aDelegate == null)
 				ClearReff(aHandle, aEventName);
+			else
+				AddReff(aHandle, aEventName, aDelegate);
 
 		}
 		/// <summary>
@@ -72,6 +74,8 @@ namespace Ixvotix.AudioLab.Native.ALAudioOut
 		{
 			if(aDelegate == null)
 				ClearReff(aHandle, aEventName);
+			else
+				AddReff(aHandle, aEventName, aDelegate);
 
 		}
 		public void CheckReff(Int32 aHandle, string aEventName, Ixvotix.SignalLab.WarningEvent aDelegate)

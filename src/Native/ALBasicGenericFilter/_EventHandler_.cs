@@ -36,6 +36,8 @@ namespace Ixvotix.AudioLab.Native.ALBasicGenericFilter
 			// handler is removed.
 			if( aDelegate == null )
 				base.ClearReff( aHandle, aEventName );
+			else
+				AddReff( aHandle, aEventName, aDelegate );
 		}
 
 		public void CheckReff( int aHandle, string aEventName, EventHandler aDelegate )

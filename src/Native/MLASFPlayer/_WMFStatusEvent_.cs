@@ -31,6 +31,10 @@ public class _WMFStatusEvent_ : Ixvotix.AudioLab.Native._WMFStatusEventBase_
         {
             ClearReff(aHandle, aEventName);
         }
+        else
+        {
+            AddReff(aHandle, aEventName, aDelegate);
+        }
     }
 
     public void CheckReff(int aHandle, string aEventName, Ixvotix.AudioLab.WMFStatusEvent aDelegate)
