@@ -467,20 +467,39 @@ namespace Vcl
     {
         readonly List<T> mItems = new List<T>();
 
-        public VclCollectionProperty(int handle) : base(handle) { }
+        public VclCollectionProperty(int handle) : base(handle) { Wrap(); }
         public VclCollectionProperty(IVclContainer container, int handle, VclCollectionProperty<T> other) : base(container, handle) { CopyFrom(other); }
-        public VclCollectionProperty(IVclContainer container, int handle) : base(container, handle) { }
+        public VclCollectionProperty(IVclContainer container, int handle) : base(container, handle) { Wrap(); }
         public VclCollectionProperty(IVclContainer container, string property_name, VclCollectionProperty<T> other) : base(container, property_name) { CopyFrom(other); }
-        public VclCollectionProperty(IVclContainer container, string property_name) : base(container, property_name) { }
-        public VclCollectionProperty(IVclContainer container) : base(container) { }
+        public VclCollectionProperty(IVclContainer container, string property_name) : base(container, property_name) { Wrap(); }
+        public VclCollectionProperty(IVclContainer container) : base(container) { Wrap(); }
         public VclCollectionProperty() : base() { }
 
+        /// <summary>Wraps the items that the native collection already holds.</summary>
+        void Wrap()
+        {
+            for (int i = 0; i < Native.Core.VCL_CollectionCount(mNode.Handle); i++)
+                Adopt(CreateInstance(Native.Core.VCL_CollectionItem(mNode.Handle, i)), mItems.Count);
+        }
+
+        /// <summary>Replaces the native items with copies of other's items.</summary>
         void CopyFrom(VclCollectionProperty<T> other)
         {
+            while (Native.Core.VCL_CollectionCount(mNode.Handle) > 0)
+                Native.Core.VCL_CollectionDelete(mNode.Handle, 0);
             if (other == null)
                 return;
             foreach (T item in other.mItems)
                 Insert(mItems.Count, CreateInstance(this, null, item));
+        }
+
+        void Adopt(T item, int index)
+        {
+            VclNode node = VclNode.Of(item);
+            VclNode.Of(node.Container)?.Children.Remove(node);
+            node.Container = this;
+            mItems.Insert(index, item);
+            mNode.Children.Add(node);
         }
 
         protected virtual T CreateInstance(IVclContainer container, string property_name, T other) { return default(T); }
@@ -511,11 +530,8 @@ namespace Vcl
         /// <summary>Puts the item at index; with a handle it gets a native item there and its stored values.</summary>
         public void Insert(int index, T value)
         {
-            mItems.Insert(index, value);
+            Adopt(value, index);
             VclNode node = VclNode.Of(value);
-            VclNode.Of(node.Container)?.Children.Remove(node);
-            node.Container = this;
-            mNode.Children.Add(node);
             if (mNode.Handle == 0)
                 return;
             node.Handle = Native.Core.VCL_CollectionInsert(mNode.Handle, index);
@@ -526,10 +542,7 @@ namespace Vcl
         protected T IntAdd()
         {
             T item = mNode.Handle != 0 ? CreateInstance(Native.Core.VCL_CollectionInsert(mNode.Handle, -1)) : CreateInstance();
-            VclNode node = VclNode.Of(item);
-            node.Container = this;
-            mItems.Add(item);
-            mNode.Children.Add(node);
+            Adopt(item, mItems.Count);
             return item;
         }
 

@@ -32,6 +32,8 @@ namespace Vcl.Native
         [DllImport(Dll)] public static extern void VCL_SetStringProperty(int handle, string name, string value);
         [DllImport(Dll)] public static extern int VCL_CollectionInsert(int handle, int index);
         [DllImport(Dll)] public static extern void VCL_CollectionDelete(int handle, int index);
+        [DllImport(Dll)] public static extern int VCL_CollectionCount(int handle);
+        [DllImport(Dll)] public static extern int VCL_CollectionItem(int handle, int index);
         [DllImport(Dll)] public static extern void VCL_PinRegister(int owner, string pinName);
         [DllImport(Dll)] public static extern void VCL_PinDeleted(int owner, string pinName);
         [DllImport(Dll)] public static extern void VCL_PinConnect(int sourceOwner, string sourcePin, int sinkOwner, string sinkPin);
