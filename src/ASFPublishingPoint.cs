@@ -229,14 +229,12 @@ public class ASFPublishingPoint : VclCollectionItem
 
 		__m_VCL_OnStatusDispatch = new Native.MLWMFBaseComponent._WMFStatusEvent_( this );
 
-		// When other is null, the constructor returns before any credentials object is created, so
-		// Credentials stays null in this case.
+		__m_VCL_Credentials = new ASFCredentials( this, "Credentials", other?.Credentials );
 		if( other == null )
 		{
 			_created_normally_ = true;
 			return;
 		}
-		__m_VCL_Credentials = new ASFCredentials( this, "Credentials", other.Credentials );
 
 		if( other.__VCL_TMP_Storage__ != null )
 		{
@@ -311,12 +309,12 @@ public class ASFPublishingPoint : VclCollectionItem
 
 		__m_VCL_OnStatusDispatch = new Native.MLWMFBaseComponent._WMFStatusEvent_( this );
 
+		__m_VCL_Credentials = new ASFCredentials( this, "Credentials", other?.Credentials );
 		if( other == null )
 		{
 			_created_normally_ = true;
 			return;
 		}
-		__m_VCL_Credentials = new ASFCredentials( this, "Credentials", other.Credentials );
 
 		if( other.__VCL_TMP_Storage__ != null )
 		{
@@ -422,8 +420,7 @@ public class ASFPublishingPoint : VclCollectionItem
 
 	/// <summary>
 	/// Stops when the item is already disposed, so a repeated Dispose does not release the
-	/// dispatcher or the credentials twice. The null check on Credentials covers the copy
-	/// constructors' early return when other is null.
+	/// dispatcher or the credentials twice.
 	/// </summary>
 	void ___dispose_method___()
 	{

@@ -79,10 +79,7 @@ public class AudioCompressionItem : Vcl.VclCollectionItem
 	{
 		try
 		{
-			if( other == null )
-				return;
-				
-			__m_VCL_Format = new CompressionFormat( this, "Format", other.Format );
+			__m_VCL_Format = new CompressionFormat( this, "Format", other?.Format );
 		}
 		catch
 		{
@@ -108,10 +105,7 @@ public class AudioCompressionItem : Vcl.VclCollectionItem
 	{
 		try
 		{
-			if( other == null )
-				return;
-				
-			__m_VCL_Format = new CompressionFormat( this, "Format", other.Format );
+			__m_VCL_Format = new CompressionFormat( this, "Format", other?.Format );
 		}
 		catch
 		{
@@ -441,10 +435,10 @@ public class AudioCompression : Vcl.VclProperty
 			if( container.Get_Has_Storage() )
 				__VCL_TMP_Storage__ = new __T_VCL_TMP_STORAGE__();
 
+			__m_VCL_Compressions = new AudioCompressionItems( this, "Compressions", other?.Compressions );
 			if( other == null )
 				return;
 
-			__m_VCL_Compressions = new AudioCompressionItems( this, "Compressions", other.Compressions );
 			// When the source still holds pending values, only an assigned Enabled is copied;
 			// reading other.Enabled here could return an unassigned default.
 			if( other.__VCL_TMP_Storage__ != null )
@@ -491,10 +485,9 @@ public class AudioCompression : Vcl.VclProperty
 			if( container.Get_Has_Storage() )
 				__VCL_TMP_Storage__ = new __T_VCL_TMP_STORAGE__();
 
+			__m_VCL_Compressions = new AudioCompressionItems( this, "Compressions", other?.Compressions );
 			if( other == null )
 				return;
-			
-			__m_VCL_Compressions = new AudioCompressionItems( this, "Compressions", other.Compressions );
 
 			if( other.__VCL_TMP_Storage__ != null )
 			{
@@ -639,7 +632,7 @@ public class DSCompressionItemParams : Vcl.VclProperty
 		{
 			// This takes the source's binary data instance itself, not a copy, and InternalData
 			// then calls SetOwner on it with this object.
-			InternalData = other.InternalData;
+			InternalData = other?.InternalData;
 		}
 		catch
 		{
@@ -655,7 +648,7 @@ public class DSCompressionItemParams : Vcl.VclProperty
 	{
 		try
 		{
-			InternalData = other.InternalData;
+			InternalData = other?.InternalData;
 		}
 		catch
 		{

@@ -317,7 +317,7 @@ namespace Ixvotix.AudioLab
 	};
 	if( other.__VCL_TMP_Storage__.ChannelMask.IsAssigned() )
 	{
-	ChannelMask.FromInt( other.__VCL_TMP_Storage__.ChannelMask.Get() );
+	ChannelMask = new Speakers( other.__VCL_TMP_Storage__.ChannelMask.Get() );
 	};
 				SetSucceeded = true;
 				return;
@@ -398,7 +398,7 @@ namespace Ixvotix.AudioLab
 	};
 	if( other.__VCL_TMP_Storage__.ChannelMask.IsAssigned() )
 	{
-	ChannelMask.FromInt( other.__VCL_TMP_Storage__.ChannelMask.Get() );
+	ChannelMask = new Speakers( other.__VCL_TMP_Storage__.ChannelMask.Get() );
 	};
 				SetSucceeded = true;
 				return;

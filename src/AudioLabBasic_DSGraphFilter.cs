@@ -244,12 +244,12 @@ namespace Native
 				if( container.Get_Has_Storage() )
 					__VCL_TMP_Storage__ = new __T_VCL_TMP_STORAGE__();
 
+				__m_VCL_AlternativeFilters = new DSFilterItems( this, "AlternativeFilters", other?.AlternativeFilters );
 				if( other == null )
 				{
 					_DestroyHandle = false;
 					return;
 				}
-				__m_VCL_AlternativeFilters = new DSFilterItems( this, "AlternativeFilters", other.AlternativeFilters );
 				if( other.__VCL_TMP_Storage__ != null )
 				{
 					if( other.__VCL_TMP_Storage__.FilterName.IsAssigned() )
@@ -297,12 +297,12 @@ namespace Native
 				if( container.Get_Has_Storage() )
 					__VCL_TMP_Storage__ = new __T_VCL_TMP_STORAGE__();
 
+				__m_VCL_AlternativeFilters = new DSFilterItems( this, "AlternativeFilters", other?.AlternativeFilters );
 				if( other == null )
 				{
 					_DestroyHandle = false;
 					return;
 				}
-				__m_VCL_AlternativeFilters = new DSFilterItems( this, "AlternativeFilters", other.AlternativeFilters );
 				if( other.__VCL_TMP_Storage__ != null )
 				{
 					if( other.__VCL_TMP_Storage__.FilterName.IsAssigned() )

@@ -33,8 +33,7 @@ public class AudioOutDevice : VclProperty
     private AudioOutDevice.__T_VCL_TMP_STORAGE__ __VCL_TMP_Storage__ = null;
 
     /// <summary>
-    /// Created by every constructor except the copy constructors when other is null. In that case
-    /// it stays null, which VCL_DestroyIntStorge would dereference without a check.
+    /// Created by every constructor; a copy constructor given a null other makes it empty.
     /// </summary>
     AudioOutDeviceItems  __m_VCL_AlternativeDevices;
 
@@ -207,9 +206,9 @@ public class AudioOutDevice : VclProperty
         {
             if (container.Get_Has_Storage())
                 __VCL_TMP_Storage__ = new  AudioOutDevice.__T_VCL_TMP_STORAGE__();
+            __m_VCL_AlternativeDevices = new AudioOutDeviceItems( this, "AlternativeDevices", other?.AlternativeDevices);
             if (other == null)
                 return;
-            __m_VCL_AlternativeDevices = new AudioOutDeviceItems( this, "AlternativeDevices", other.AlternativeDevices);
             if (other.__VCL_TMP_Storage__ != null)
             {
                 if( other.__VCL_TMP_Storage__.DeviceName.IsAssigned() )
@@ -252,9 +251,9 @@ public class AudioOutDevice : VclProperty
         {
             if (container.Get_Has_Storage())
                 __VCL_TMP_Storage__ = new  AudioOutDevice.__T_VCL_TMP_STORAGE__();
+            __m_VCL_AlternativeDevices = new AudioOutDeviceItems( this, "AlternativeDevices", other?.AlternativeDevices);
             if (other == null)
                 return;
-            __m_VCL_AlternativeDevices = new AudioOutDeviceItems( this, "AlternativeDevices", other.AlternativeDevices);
             if (other.__VCL_TMP_Storage__ != null)
             {
                 if( other.__VCL_TMP_Storage__.DeviceName.IsAssigned() )

@@ -318,13 +318,13 @@ public class DSAudioCompression : Vcl.VclProperty
 			if( container.Get_Has_Storage() )
 				__VCL_TMP_Storage__ = new __T_VCL_TMP_STORAGE__();
 
+			__m_VCL_Compressions = new DSAudioCompressionItems( this, "Compressions", other?.Compressions );
 			if( other == null )
 			{
 				bCreated = true;
 				return;
 			}
 
-			__m_VCL_Compressions = new DSAudioCompressionItems( this, "Compressions", other.Compressions );
 			// From a source still in storage, only an assigned value is copied. An unassigned
 			// Enabled stays at this object's default.
 			if( other.__VCL_TMP_Storage__ != null )
@@ -383,13 +383,13 @@ public class DSAudioCompression : Vcl.VclProperty
 		if( container.Get_Has_Storage() )
 			__VCL_TMP_Storage__ = new __T_VCL_TMP_STORAGE__();
 
+		__m_VCL_Compressions = new DSAudioCompressionItems( this, "Compressions", other?.Compressions );
 		if( other == null )
 		{
 			bCreated = true;
 			return;
 		}
 
-		__m_VCL_Compressions = new DSAudioCompressionItems( this, "Compressions", other.Compressions );
 		if( other.__VCL_TMP_Storage__ != null )
 		{
 			if( other.__VCL_TMP_Storage__.Enabled.IsAssigned() )
@@ -965,6 +965,7 @@ namespace Ixvotix.AudioLab
 public class WMFStatusEventArgs : EventArgs
 {
 	WMFStatus _m_AStatus;
+	public WMFStatus AStatus { get { return _m_AStatus; } }
 	public WMFStatusEventArgs( WMFStatus _a_AStatus ) : base()
 	{
 		_m_AStatus = _a_AStatus;

@@ -269,8 +269,7 @@ public class DSAudioCompressionItem : Ixvotix.AudioLab.DSCompressionItem
 				if( other.__VCL_TMP_Storage__.SamplesPerSec.IsAssigned() ) SamplesPerSec = other.__VCL_TMP_Storage__.SamplesPerSec.Get();
 				if( other.__VCL_TMP_Storage__.ChannelMask.IsAssigned() ) 
 				{
-					Speakers tempVar = ChannelMask;
-					tempVar.FromInt( other.__VCL_TMP_Storage__.ChannelMask.Get() );
+					ChannelMask = new Speakers( other.__VCL_TMP_Storage__.ChannelMask.Get() );
 				}
 				SuppressInitiailize = true;
 				return;
@@ -349,8 +348,7 @@ public class DSAudioCompressionItem : Ixvotix.AudioLab.DSCompressionItem
 				if( other.__VCL_TMP_Storage__.SamplesPerSec.IsAssigned() ) SamplesPerSec = other.__VCL_TMP_Storage__.SamplesPerSec.Get();
 				if( other.__VCL_TMP_Storage__.ChannelMask.IsAssigned() ) 
 				{
-					Speakers tempVar = ChannelMask;
-					tempVar.FromInt( other.__VCL_TMP_Storage__.ChannelMask.Get() );
+					ChannelMask = new Speakers( other.__VCL_TMP_Storage__.ChannelMask.Get() );
 				}
 				SuppressInitiailize = true;
 				return;

@@ -226,10 +226,10 @@ namespace Ixvotix.AudioLab
 									if( container.Get_Has_Storage() )
 					__VCL_TMP_Storage__ = new __T_VCL_TMP_STORAGE__();
 
+				__m_VCL_Params = new Ixvotix.AudioLab.DSCompressionItemParams( this, "Params", other?.Params );
 				if( other == null )
 				return;
 
-				__m_VCL_Params = new Ixvotix.AudioLab.DSCompressionItemParams( this, "Params", other.Params );
 				if( other.__VCL_TMP_Storage__ != null )
 				{
 					if( other.__VCL_TMP_Storage__.Compressor.IsAssigned() )
@@ -277,10 +277,10 @@ namespace Ixvotix.AudioLab
 									if( container.Get_Has_Storage() )
 					__VCL_TMP_Storage__ = new __T_VCL_TMP_STORAGE__();
 
+				__m_VCL_Params = new Ixvotix.AudioLab.DSCompressionItemParams( this, "Params", other?.Params );
 				if( other == null )
 				return;
 
-				__m_VCL_Params = new Ixvotix.AudioLab.DSCompressionItemParams( this, "Params", other.Params );
 				if( other.__VCL_TMP_Storage__ != null )
 				{
 					if( other.__VCL_TMP_Storage__.Compressor.IsAssigned() )

@@ -537,6 +537,14 @@ namespace Ixvotix.AudioLab
 				m_VCL_OnAbortedDispatch = new Ixvotix.AudioLab.Native.DSGraphProperty._EventHandler_( this );
 				m_VCL_OnStarvationDispatch = new Ixvotix.AudioLab.Native.DSGraphProperty._EventHandler_( this );
 
+				m_VCL_AdditionalFilters = new DSFilterItems( this, "AdditionalFilters", other?.AdditionalFilters );
+				m_VCL_GraphPin = new SourcePin( this, "GraphPin", other?.GraphPin );
+				OpenWire.Proxy.Pin.OWPinRegister( GraphPin );
+				if( Get_Own_Handle() != 0 )
+					m_VCL_Filters = new DSFilters( this, Native.TDSGraph.GetVC_Filters( Get_Own_Handle() ), other?.Filters );
+				else
+					m_VCL_Filters = new DSFilters( this, 0, other?.Filters );
+
 				// With no source graph, the constructor stops here with ok set, so the base object
 				// is kept.
 				if( other == null )
@@ -544,14 +552,6 @@ namespace Ixvotix.AudioLab
 					ok = true;
 					return;
 				}
-
-				m_VCL_AdditionalFilters = new DSFilterItems( this, "AdditionalFilters", other.AdditionalFilters );
-				m_VCL_GraphPin = new SourcePin( this, "GraphPin", other.GraphPin );
-				OpenWire.Proxy.Pin.OWPinRegister( GraphPin );
-				if( Get_Own_Handle() != 0 )
-					m_VCL_Filters = new DSFilters( this, Native.TDSGraph.GetVC_Filters( Get_Own_Handle() ), other.Filters );
-				else
-					m_VCL_Filters = new DSFilters( this, 0, other.Filters );
 
                 // When the source graph is still in temporary storage, only a Register value that
                 // was explicitly set is copied. An unset value stays unset instead of becoming
@@ -640,19 +640,19 @@ namespace Ixvotix.AudioLab
 				m_VCL_OnAbortedDispatch = new Ixvotix.AudioLab.Native.DSGraphProperty._EventHandler_( this );
 				m_VCL_OnStarvationDispatch = new Ixvotix.AudioLab.Native.DSGraphProperty._EventHandler_( this );
 
+				m_VCL_AdditionalFilters = new DSFilterItems( this, "AdditionalFilters", other?.AdditionalFilters );
+				m_VCL_GraphPin = new SourcePin( this, "GraphPin", other?.GraphPin );
+				OpenWire.Proxy.Pin.OWPinRegister( GraphPin );
+				if( Get_Own_Handle() != 0 )
+					m_VCL_Filters = new DSFilters( this, Native.TDSGraph.GetVC_Filters( Get_Own_Handle() ), other?.Filters );
+				else
+					m_VCL_Filters = new DSFilters( this, 0, other?.Filters );
+
 				if( other == null )
 				{
 					ok = true;
 					return;
 				}
-
-				m_VCL_AdditionalFilters = new DSFilterItems( this, "AdditionalFilters", other.AdditionalFilters );
-				m_VCL_GraphPin = new SourcePin( this, "GraphPin", other.GraphPin );
-				OpenWire.Proxy.Pin.OWPinRegister( GraphPin );
-				if( Get_Own_Handle() != 0 )
-					m_VCL_Filters = new DSFilters( this, Native.TDSGraph.GetVC_Filters( Get_Own_Handle() ), other.Filters );
-				else
-					m_VCL_Filters = new DSFilters( this, 0, other.Filters );
 
                 if( other.__VCL_TMP_Storage__ != null )
                 {
