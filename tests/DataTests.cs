@@ -113,7 +113,7 @@ namespace Ixvotix.AudioLab.Tests
         }
 
         [Fact]
-        public void StartAndStopCommandsRaiseStartedAndStoppedDownTheLink()
+        public void CommandsAndSentDataArriveDownTheLink()
         {
             using (GenericGen gen = ToneGen(1000))
             using (GenericFilter first = new GenericFilter())
@@ -134,6 +134,10 @@ namespace Ixvotix.AudioLab.Tests
                 gen.Stop();
                 Assert.Equal(new[] { "second started True", "second stopped", "second stopped" }, said);
                 Assert.Equal(2, second.WaveFormat.Channels);
+                byte[] received = null;
+                second.ProcessData += (s, e) => received = e.InBuffer.Data;
+                first.SendData(new AudioBuffer(1, 8, 8000, new byte[] { 1, 2, 3 }));
+                Assert.Equal(new byte[] { 1, 2, 3 }, received);
             }
         }
 

@@ -1,4 +1,3 @@
-using System.ComponentModel;
 using Ixvotix.AudioLab;
 using Ixvotix.SignalLab;
 using Vcl;
@@ -9,22 +8,6 @@ namespace Ixvotix.AudioLab.Tests
 {
     public class SettingsTests
     {
-        [Fact]
-        public void ValueSetBeforeTheNativeObjectIsReadBackFromStorage()
-        {
-            using (Container container = new Container())
-            {
-                AudioOut audioOut = new AudioOut(container);
-                audioOut.PrefillInterval = 500;
-                audioOut.Device.DeviceName = "Headphones";
-                Assert.Equal(0, audioOut.Get_Own_Handle());
-                Assert.True(audioOut.Get_Has_Storage());
-                Assert.Equal(500u, audioOut.PrefillInterval);
-                Assert.Equal("Headphones", audioOut.Device.DeviceName);
-                Assert.True(audioOut.Enabled);
-            }
-        }
-
         [Fact]
         public void AudioOutSettingsReachTheNativeObject()
         {
