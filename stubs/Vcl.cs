@@ -76,6 +76,7 @@ namespace Vcl
         public IVclContainer Container;
         public string PropertyName;
         public int Handle;
+        public bool IsItem;
         public readonly List<VclNode> Children = new List<VclNode>();
 
         public VclNode(object owner)
@@ -108,12 +109,11 @@ namespace Vcl
         /// <summary>Gives each child without a handle its native sub-object or item.</summary>
         public void BindChildren()
         {
-            VclCollectionBase collection = Owner as VclCollectionBase;
             foreach (VclNode child in Children.ToArray())
             {
                 if (child.Handle == 0 && Handle != 0)
                 {
-                    if (collection != null && collection.IsItem(child.Owner))
+                    if (child.IsItem)
                         child.Handle = Native.Core.VCL_CollectionInsert(Handle, -1);
                     else if (child.PropertyName != null)
                         child.Handle = Native.Core.VCL_GetSubObject(Handle, child.PropertyName);
@@ -444,26 +444,11 @@ namespace Vcl
         }
     }
 
-    /// <summary>The part of a collection that the runtime walks.</summary>
-    public class VclCollectionBase : VclPersistent
-    {
-        internal VclCollectionBase(int handle) : base(handle) { }
-        internal VclCollectionBase(IVclContainer container, int handle) : base(container, handle) { }
-        internal VclCollectionBase(IVclContainer container, string property_name) : base(container, property_name) { }
-        internal VclCollectionBase(IVclContainer container) : base(container) { }
-        internal VclCollectionBase() : base() { }
-
-        internal virtual bool IsItem(object child)
-        {
-            return false;
-        }
-    }
-
     /// <summary>
     /// A collection of items kept in order on the managed side and, once it has a handle, as the
     /// items of its native object.
     /// </summary>
-    public class VclCollectionProperty<T> : VclCollectionBase
+    public class VclCollectionProperty<T> : VclPersistent
     {
         readonly List<T> mItems = new List<T>();
 
@@ -498,6 +483,7 @@ namespace Vcl
             VclNode node = VclNode.Of(item);
             VclNode.Of(node.Container)?.Children.Remove(node);
             node.Container = this;
+            node.IsItem = true;
             mItems.Insert(index, item);
             mNode.Children.Add(node);
         }
@@ -505,11 +491,6 @@ namespace Vcl
         protected virtual T CreateInstance(IVclContainer container, string property_name, T other) { return default(T); }
         protected virtual T CreateInstance(int CollectionItem) { return default(T); }
         protected virtual T CreateInstance() { return default(T); }
-
-        internal override bool IsItem(object child)
-        {
-            return child is T && mItems.Contains((T)child);
-        }
 
         protected IList List
         {
