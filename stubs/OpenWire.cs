@@ -49,7 +49,7 @@ namespace OpenWire.Proxy
         }
 
         /// <summary>Links a source pin to a sink pin; the link holds while both components live.</summary>
-        protected static void Connect(Pin source, Pin sink)
+        internal static void Connect(Pin source, Pin sink)
         {
             Link link = new Link { SourceOwner = source.mOwner, SourceName = source.mName, SinkOwner = sink.mOwner, SinkName = sink.mName };
             lock (sLinks)
