@@ -117,7 +117,7 @@ namespace Ixvotix.AudioLab.Example
 			}
 
 			string Folder = Environment.GetEnvironmentVariable( "AUDIOLAB_OUT_DIR" );
-			string FileName = Path.GetFullPath( Path.Combine( string.IsNullOrEmpty( Folder ) ? "." : Folder, Played + ".wav" ) );
+			string FileName = Path.Combine( string.IsNullOrEmpty( Folder ) ? "." : Folder, Played + ".wav" );
 			Console.WriteLine( "WAV file: {0} ({1} bytes)", FileName, File.Exists( FileName ) ? new FileInfo( FileName ).Length : 0 );
 			return 0;
 		}

@@ -301,7 +301,6 @@ extern "C" {
 // ---------------- core object store ----------------
 int VCL_CreateObject(const char* className) { LOCK; std::string c = str(className); return newObj(c, c, 0, false); }
 void VCL_DestroyObject(int h) { LOCK; destroy(h); }
-const char* VCL_GetClassName(int h) { LOCK; Obj* o = find(h); return dup(o ? o->cls : ""); }
 int VCL_GetSubObject(int h, const char* name) { LOCK; return subObject(h, str(name)); }
 int VCL_GetIntegerProperty(int h, const char* name) { LOCK; return (int)getNum(h, str(name)); }
 void VCL_SetIntegerProperty(int h, const char* name, int v) { LOCK; setNum(h, str(name), v); }
