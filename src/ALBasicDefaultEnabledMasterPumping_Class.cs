@@ -85,7 +85,7 @@ namespace Ixvotix.AudioLab
 					{
 						// Pending storage wins over the native value. With neither, true is
 						// returned, matching DefaultValue(true).
-						if( __VCL_TMP_Storage__ != null )
+						if( __VCL_TMP_Storage__ != null && __VCL_TMP_Storage__.Enabled.IsAssigned() )
 						{
 							return __VCL_TMP_Storage__.Enabled.Get();
 						}

@@ -123,7 +123,7 @@ public class ASFBaseBroadcast : Ixvotix.AudioLab.WMFBaseSink
     {
         get
         {
-            if( __VCL_TMP_Storage__ != null )
+            if( __VCL_TMP_Storage__ != null && __VCL_TMP_Storage__.MaxClients.IsAssigned() )
                 return __VCL_TMP_Storage__.MaxClients.Get();
 
             if( Get_Own_Handle() != 0 ) {

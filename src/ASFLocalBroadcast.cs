@@ -86,8 +86,8 @@ namespace Ixvotix.AudioLab
       get
       {
         bool Result;
-        // Buffered storage takes precedence over the native object, even when a handle exists.
-        if((__VCL_TMP_Storage__ != null))
+        // A buffered value takes precedence over the native object, even when a handle exists.
+        if((__VCL_TMP_Storage__ != null) && __VCL_TMP_Storage__.Enabled.IsAssigned())
         {
         Result = __VCL_TMP_Storage__.Enabled.Get();
         }

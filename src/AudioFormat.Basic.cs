@@ -122,8 +122,8 @@ namespace Ixvotix.AudioLab
 		{
 			get 
 			{
-	// Whenever the cache exists, it takes priority over the native object.
-	if( __VCL_TMP_Storage__ != null )
+	// A value set in the cache takes priority over the native object.
+	if( __VCL_TMP_Storage__ != null && __VCL_TMP_Storage__.Channels.IsAssigned() )
 	{
 	return __VCL_TMP_Storage__.Channels.Get();
 	};
@@ -161,7 +161,7 @@ namespace Ixvotix.AudioLab
 		{
 			get 
 			{
-	if( __VCL_TMP_Storage__ != null )
+	if( __VCL_TMP_Storage__ != null && __VCL_TMP_Storage__.Bits.IsAssigned() )
 	{
 	return __VCL_TMP_Storage__.Bits.Get();
 	};
@@ -197,7 +197,7 @@ namespace Ixvotix.AudioLab
 		{
 			get 
 			{
-	if( __VCL_TMP_Storage__ != null )
+	if( __VCL_TMP_Storage__ != null && __VCL_TMP_Storage__.SampleRate.IsAssigned() )
 	{
 	return __VCL_TMP_Storage__.SampleRate.Get();
 	};
@@ -236,7 +236,7 @@ namespace Ixvotix.AudioLab
 		{
 			get 
 			{
-	if( __VCL_TMP_Storage__ != null )
+	if( __VCL_TMP_Storage__ != null && __VCL_TMP_Storage__.ChannelMask.IsAssigned() )
 	{
 	return new Speakers(__VCL_TMP_Storage__.ChannelMask.Get());
 	};

@@ -90,7 +90,7 @@ namespace Ixvotix.AudioLab
 		{
 			get 
 			{
-	if( __VCL_TMP_Storage__ != null )
+	if( __VCL_TMP_Storage__ != null && __VCL_TMP_Storage__.BufferSize.IsAssigned() )
 	{
 	return __VCL_TMP_Storage__.BufferSize.Get();
 	};

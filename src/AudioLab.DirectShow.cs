@@ -248,10 +248,10 @@ public class ASFBasicPlayer : WMFBaseComponent
 	{
 		get 
 		{
-			// While temporary storage exists it wins over the native handle, so a value set before
+			// A value held in temporary storage wins over the native handle, so a value set before
 			// the handle was created is read back as set rather than replaced by the native
 			// default.
-			if( __VCL_TMP_Storage__ != null )
+			if( __VCL_TMP_Storage__ != null && __VCL_TMP_Storage__.Enabled.IsAssigned() )
 				return __VCL_TMP_Storage__.Enabled.Get();
 
 			if( Get_Own_Handle() != 0 )
@@ -284,7 +284,7 @@ public class ASFBasicPlayer : WMFBaseComponent
 	{
 		get 
 		{
-			if( __VCL_TMP_Storage__ != null )
+			if( __VCL_TMP_Storage__ != null && __VCL_TMP_Storage__.FileName.IsAssigned() )
 				return __VCL_TMP_Storage__.FileName.Get();
 
 			if( Get_Own_Handle() != 0 )
@@ -314,7 +314,7 @@ public class ASFBasicPlayer : WMFBaseComponent
 	{
 		get 
 		{
-			if( __VCL_TMP_Storage__ != null )
+			if( __VCL_TMP_Storage__ != null && __VCL_TMP_Storage__.Timeout.IsAssigned() )
 				return __VCL_TMP_Storage__.Timeout.Get();
 
 			if( Get_Own_Handle() != 0 )

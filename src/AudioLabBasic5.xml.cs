@@ -76,7 +76,7 @@ namespace Ixvotix.AudioLab
 			{
 				// Storage takes priority over the handle, so a value set before the handover is
 				// read back unchanged.
-				if( __VCL_TMP_Storage__ != null )
+				if( __VCL_TMP_Storage__ != null && __VCL_TMP_Storage__.UserName.IsAssigned() )
 					return __VCL_TMP_Storage__.UserName.Get();
 
 				if( Get_Own_Handle() != 0 )
@@ -112,7 +112,7 @@ namespace Ixvotix.AudioLab
 		{
 			get
 			{
-				if( __VCL_TMP_Storage__ != null )
+				if( __VCL_TMP_Storage__ != null && __VCL_TMP_Storage__.Password.IsAssigned() )
 					return __VCL_TMP_Storage__.Password.Get();
 
 				if( Get_Own_Handle() != 0 )

@@ -123,7 +123,7 @@ namespace Native
 			// result is an empty string, which matches DefaultValue("").
 			get
 			{
-				if( __VCL_TMP_Storage__ != null )
+				if( __VCL_TMP_Storage__ != null && __VCL_TMP_Storage__.FilterName.IsAssigned() )
 					return __VCL_TMP_Storage__.FilterName.Get();
 
 				if( Get_Own_Handle() != 0 )

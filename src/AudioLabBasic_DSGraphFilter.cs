@@ -128,7 +128,7 @@ namespace Native
 			// Same order as the item: storage first, then the native object, then an empty string.
 			get
 			{
-				if( __VCL_TMP_Storage__ != null )
+				if( __VCL_TMP_Storage__ != null && __VCL_TMP_Storage__.FilterName.IsAssigned() )
 					return __VCL_TMP_Storage__.FilterName.Get();
 
 				if( Get_Own_Handle() != 0 )

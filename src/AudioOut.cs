@@ -148,7 +148,7 @@ public class AudioOut : BasicAudioOut
     {
         get
         {
-            if( __VCL_TMP_Storage__ != null )
+            if( __VCL_TMP_Storage__ != null && __VCL_TMP_Storage__.PrefillInterval.IsAssigned() )
                 return __VCL_TMP_Storage__.PrefillInterval.Get();
             // The detached default of 300 ms must stay equal to the DefaultValue attribute, or the
             // designer will serialize the default as a change.

@@ -119,7 +119,7 @@ public class AudioOutDevice : VclProperty
         {
             // Storage takes priority over the handle, because values set before the handle existed
             // have not reached the native object yet.
-            if( __VCL_TMP_Storage__ != null )
+            if( __VCL_TMP_Storage__ != null && __VCL_TMP_Storage__.DeviceName.IsAssigned() )
                 return __VCL_TMP_Storage__.DeviceName.Get();
             // Without a handle or storage, an empty name is reported, which matches the
             // DefaultValue attribute.

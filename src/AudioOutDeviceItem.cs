@@ -68,7 +68,7 @@ namespace Ixvotix.AudioLab
 			get
 			{
 				string tmp__rtrn__;
-				if(__VCL_TMP_Storage__ != null)
+				if(__VCL_TMP_Storage__ != null && __VCL_TMP_Storage__.DeviceName.IsAssigned())
 				{
 					tmp__rtrn__ = __VCL_TMP_Storage__.DeviceName.Get();
 				}

@@ -166,7 +166,7 @@ namespace Ixvotix.AudioLab
 			get
 			{
 				bool tmp__rtrn__;
-				if(__VCL_TMP_Storage__ != null)
+				if(__VCL_TMP_Storage__ != null && __VCL_TMP_Storage__.Enabled.IsAssigned())
 				{
 					tmp__rtrn__ = __VCL_TMP_Storage__.Enabled.Get();
 				}

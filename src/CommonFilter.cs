@@ -116,7 +116,7 @@ namespace Ixvotix.AudioLab
 				// With neither storage nor a handle this reports true, which matches
 				// DefaultValue(true).
 				bool Result;
-				if( this.__VCL_TMP_Storage__ != null )
+				if( this.__VCL_TMP_Storage__ != null && this.__VCL_TMP_Storage__.Enabled.IsAssigned() )
 					Result = this.__VCL_TMP_Storage__.Enabled.Get();
 				else
 				if( Get_Own_Handle() != 0 )
@@ -178,10 +178,13 @@ namespace Ixvotix.AudioLab
 		/// </summary>
 		protected void _VCL_InitializeDefaults( [MarshalAs(UnmanagedType.U1)] bool FormInitSection, [MarshalAs(UnmanagedType.U1)] bool Opened )
 		{
+			OpenWire.Proxy.Pin.OWPinDeleted( __m_VCL_InputPin );
 			__m_VCL_InputPin = new OpenWire.Proxy.SinkPin( this, "InputPin" );
 			OpenWire.Proxy.Pin.OWPinRegister( InputPin );
+			OpenWire.Proxy.Pin.OWPinDeleted( __m_VCL_OutputPin );
 			__m_VCL_OutputPin = new OpenWire.Proxy.SourcePin( this, "OutputPin" );
 			OpenWire.Proxy.Pin.OWPinRegister( OutputPin );
+			OpenWire.Proxy.Pin.OWPinDeleted( __m_VCL_EnablePin );
 			__m_VCL_EnablePin = new OpenWire.Proxy.SinkPin( this, "EnablePin" );
 			OpenWire.Proxy.Pin.OWPinRegister( EnablePin );
 			base._VCL_InitializeDefaults( FormInitSection, true );

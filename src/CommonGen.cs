@@ -148,7 +148,7 @@ namespace Ixvotix.AudioLab
             get
             {
                 bool EnabledRet;
-                if( __VCL_TMP_Storage__ != null )
+                if( __VCL_TMP_Storage__ != null && __VCL_TMP_Storage__.Enabled.IsAssigned() )
                 {
                     EnabledRet = __VCL_TMP_Storage__.Enabled.Get();
                 }
@@ -312,10 +312,13 @@ namespace Ixvotix.AudioLab
         /// </summary>
         protected void _VCL_InitializeDefaults( bool FormInitSection, bool Opened )
         {
+            OpenWire.Proxy.Pin.OWPinDeleted( __m_VCL_OutputPin );
             __m_VCL_OutputPin = new OpenWire.Proxy.SourcePin( this, "OutputPin" );
             OpenWire.Proxy.Pin.OWPinRegister( __m_VCL_OutputPin );
+            OpenWire.Proxy.Pin.OWPinDeleted( __m_VCL_EnablePin );
             __m_VCL_EnablePin = new OpenWire.Proxy.StatePin( this, "EnablePin" );
             OpenWire.Proxy.Pin.OWPinRegister( __m_VCL_EnablePin );
+            OpenWire.Proxy.Pin.OWPinDeleted( __m_VCL_ClockPin );
             __m_VCL_ClockPin = new OpenWire.Proxy.SinkPin( this, "ClockPin" );
             OpenWire.Proxy.Pin.OWPinRegister( __m_VCL_ClockPin );
             Remove_VCL_Child( __m_VCL_AudioFormat );

@@ -702,7 +702,7 @@ public class ASFProfile : Vcl.VclProperty
 	{
 		get
 		{
-			if( __VCL_TMP_Storage__ != null )
+			if( __VCL_TMP_Storage__ != null && __VCL_TMP_Storage__.FileName.IsAssigned() )
 			{
 				// Same order as Enabled: storage first, then the native handle. The fallback
 				// matches the DefaultValue attribute, so the designer treats it as unchanged.

@@ -97,7 +97,7 @@ namespace Ixvotix.AudioLab
 			// returned, matching the DefaultValue.
 			get
 			{
-				if( __VCL_TMP_Storage__ != null )
+				if( __VCL_TMP_Storage__ != null && __VCL_TMP_Storage__.Compressor.IsAssigned() )
 					return __VCL_TMP_Storage__.Compressor.Get();
 
 				if( Get_Own_Handle() != 0 )

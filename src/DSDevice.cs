@@ -81,7 +81,7 @@ namespace Ixvotix.AudioLab
 			{
 				// Held storage wins over the native handle, so a name set before the handle
 				// existed is what callers see.
-				if( __VCL_TMP_Storage__ != null )
+				if( __VCL_TMP_Storage__ != null && __VCL_TMP_Storage__.DeviceName.IsAssigned() )
 					return __VCL_TMP_Storage__.DeviceName.Get();
 				if( Get_Own_Handle() != 0 )
 				{

@@ -128,7 +128,7 @@ namespace Ixvotix.AudioLab
 		{
 			get
 			{
-				if( __VCL_TMP_Storage__ != null )
+				if( __VCL_TMP_Storage__ != null && __VCL_TMP_Storage__.UseCurrent.IsAssigned() )
 					return __VCL_TMP_Storage__.UseCurrent.Get();
 				if( Get_Own_Handle() != 0 )
 					return Vcl.Native.Access.VCL_GetIntegerProperty(Get_VCL_Handle(),"UseCurrent") != 0;

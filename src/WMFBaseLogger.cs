@@ -60,7 +60,7 @@ public class WMFBaseLogger : Ixvotix.AudioLab.WMFBaseSink
     {
         get
         {
-            if( __VCL_TMP_Storage__ != null )
+            if( __VCL_TMP_Storage__ != null && __VCL_TMP_Storage__.FileName.IsAssigned() )
                 return __VCL_TMP_Storage__.FileName.Get();
 
             if( Get_Own_Handle() != 0 ) {

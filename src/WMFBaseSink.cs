@@ -20,10 +20,6 @@ namespace Ixvotix.AudioLab
   {
     private SinkPin __m_VCL_EnablePin;
 
-    /// <summary>
-    /// Opened has a slot here, but VCL_PopulateStorage never captures it and
-    /// VCL_PopulateFromStorage never pushes it.
-    /// </summary>
     private new class __T_VCL_TMP_STORAGE__
     {
         public VclTmpStorage<bool> Enabled;
@@ -47,6 +43,7 @@ namespace Ixvotix.AudioLab
         {
           Storage.Enabled.Set(Enabled);
           Storage.LiveSource.Set(LiveSource);
+          Storage.Opened.Set(Opened);
         }
         __VCL_TMP_Storage__ = Storage;
       }
@@ -65,6 +62,10 @@ namespace Ixvotix.AudioLab
         if(Storage.LiveSource.IsAssigned())
         {
           this.LiveSource = Storage.LiveSource.Get();
+        }
+        if(Storage.Opened.IsAssigned())
+        {
+          this.Opened = Storage.Opened.Get();
         }
         if((Storage  as  System.IDisposable) != null)
         {
@@ -122,7 +123,7 @@ namespace Ixvotix.AudioLab
       get
       {
         bool Result;
-        if((__VCL_TMP_Storage__ != null))
+        if((__VCL_TMP_Storage__ != null) && __VCL_TMP_Storage__.Enabled.IsAssigned())
         {
         Result = __VCL_TMP_Storage__.Enabled.Get();
         }
@@ -167,7 +168,7 @@ namespace Ixvotix.AudioLab
       get
       {
         bool Result;
-        if((__VCL_TMP_Storage__ != null))
+        if((__VCL_TMP_Storage__ != null) && __VCL_TMP_Storage__.LiveSource.IsAssigned())
         {
         Result = __VCL_TMP_Storage__.LiveSource.Get();
         }
@@ -289,6 +290,7 @@ namespace Ixvotix.AudioLab
     {
       Remove_VCL_Child(__m_VCL_Profile);
       __m_VCL_Profile = new ASFProfile(this, "Profile");
+      Pin.OWPinDeleted(__m_VCL_EnablePin);
       __m_VCL_EnablePin = new OpenWire.Proxy.SinkPin(this, "EnablePin");
       Pin.OWPinRegister(EnablePin);
       base._VCL_InitializeDefaults(FormInitSection, true);

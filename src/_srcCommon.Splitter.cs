@@ -134,7 +134,7 @@ namespace Ixvotix.AudioLab
 			get
 			{
 				// A buffered value takes precedence over the native one.
-				if( __VCL_TMP_Storage__ != null )
+				if( __VCL_TMP_Storage__ != null && __VCL_TMP_Storage__.CountChannels.IsAssigned() )
 				{
 					return __VCL_TMP_Storage__.CountChannels.Get();
 				}

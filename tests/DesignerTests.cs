@@ -19,6 +19,7 @@ namespace Ixvotix.AudioLab.Tests
                 AudioOut audioOut1 = new AudioOut(components);
                 GenericGen genericGen1 = new GenericGen(components);
                 GenericFilter genericFilter1 = new GenericFilter(components);
+                AudioToReal audioToReal1 = new AudioToReal(components);
                 AudioOutDeviceItem audioOutDeviceItem1 = new AudioOutDeviceItem();
                 ((ISupportInitialize)audioOut1).BeginInit();
                 ((ISupportInitialize)genericGen1).BeginInit();
@@ -31,6 +32,7 @@ namespace Ixvotix.AudioLab.Tests
                 genericGen1.AudioFormat.BufferSize = 100;
                 genericGen1.PumpPriority = 4;
                 genericFilter1.Enabled = true;
+                audioToReal1.CountChannels = 1;
                 List<string> said = new List<string>();
                 genericGen1.Generate += (s, b) => said.Add("generate " + b.SampleRate);
                 genericFilter1.ProcessData += (s, e) => said.Add("process");
@@ -40,9 +42,12 @@ namespace Ixvotix.AudioLab.Tests
                 Assert.Equal(0, audioOut1.Get_Own_Handle());
                 Assert.Equal(200u, audioOut1.PrefillInterval);
                 Assert.Equal(8000u, genericGen1.AudioFormat.SampleRate);
+                Assert.Equal(2u, genericGen1.AudioFormat.Channels);
+                Assert.True(genericGen1.Enabled);
                 ((ISupportInitialize)audioOut1).EndInit();
                 ((ISupportInitialize)genericGen1).EndInit();
                 ((ISupportInitialize)genericFilter1).EndInit();
+                ((ISupportInitialize)audioToReal1).EndInit();
 
                 int device = audioOut1.Device.Get_Own_Handle();
                 Assert.Equal(200u, Access.VCL_GetCardinalProperty(audioOut1.Get_Own_Handle(), "PrefillInterval"));
@@ -51,6 +56,7 @@ namespace Ixvotix.AudioLab.Tests
                 Assert.Equal(8000u, Access.VCL_GetCardinalProperty(genericGen1.AudioFormat.Get_Own_Handle(), "SampleRate"));
                 Assert.Equal(4, Access.VCL_GetIntegerProperty(genericGen1.Get_Own_Handle(), "PumpPriority"));
                 Assert.False(audioOut1.Get_Has_Storage());
+                Assert.Equal(1, Access.VCL_GetIntegerProperty(audioToReal1.Get_Own_Handle(), "CountChannels"));
                 genericGen1.Pump();
                 audioOut1.Flush();
                 Assert.Equal(new[] { "generate 8000", "process", "warning" }, said);

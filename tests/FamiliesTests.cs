@@ -53,6 +53,7 @@ namespace Ixvotix.AudioLab.Tests
 
                 Assert.Equal(0, player.Get_Own_Handle());
                 Assert.Equal("clip.wma", player.FileName);
+                Assert.True(player.Enabled);
                 Assert.Equal("guest", player.Credentials.UserName);
                 Assert.Equal(3u, sink.MaxClients);
                 Assert.Equal("voice.prx", sink.Profile.FileName);

@@ -99,6 +99,7 @@ namespace Ixvotix.AudioLab.Tests
                 Assert.Equal(16u, other.AudioFormat.Bits);
                 Assert.Equal(11025u, other.AudioFormat.SampleRate);
                 Assert.Equal(1024u, other.AudioFormat.BufferSize);
+                Assert.Equal(1024u, new AudioFormat().BufferSize);
                 Assert.True(other.Enabled);
             }
         }
